@@ -47,7 +47,6 @@ public class BindingTests {
 	public void TypeRegistrationsLookUpMappedTypes ()
 	{
 		var registrations = typeof (GooglePayment).Assembly.GetType ("Java.Interop.__TypeRegistrations");
-		registrations.GetMethod ("RegisterPackages").Invoke (null, null);
 		var lookup = registrations.GetMethod ("Lookup", BindingFlags.NonPublic | BindingFlags.Static);
 		string [] mappings = { "com/braintreepayments/api/GooglePayment:Com.Braintreepayments.Api.GooglePayment, GooglePayment", "com/example/Gone:Com.Example.Gone, Gone" };
 		Assert.Equal (typeof (GooglePayment), lookup.Invoke (null, new object [] { mappings, "com/braintreepayments/api/GooglePayment" }));
